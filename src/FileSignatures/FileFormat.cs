@@ -117,7 +117,7 @@ namespace FentaVo.FileSignatures
             {
                 // The attribute is looked up by reflection on the concrete type on every read, so
                 // put TextualAttribute on the derived format class.
-                return !GetType().HasAttribute<TextualAttribute>();
+                return GetType().GetAttribute<TextualAttribute>() == null;
             }
         }
 

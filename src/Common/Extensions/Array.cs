@@ -9,7 +9,7 @@ namespace FentaVo.Common.Extensions
         /// A null source yields an empty array and drops the new item; a null item returns the
         /// original array instance unchanged.
         /// </summary>
-        public static T[] Add<T>(T[] aSource, T aNewItem)
+        public static T[] Add<T>(this T[] aSource, T aNewItem)
         {
             if (aSource == null)
             {
@@ -23,7 +23,7 @@ namespace FentaVo.Common.Extensions
         /// <summary>
         /// Null new items return the same source instance, not a copy.
         /// </summary>
-        public static T[] AddRange<T>(T[] aSource, IEnumerable<T> aNewItems)
+        public static T[] AddRange<T>(this T[] aSource, IEnumerable<T> aNewItems)
         {
             if (aSource == null)
             {
@@ -43,7 +43,7 @@ namespace FentaVo.Common.Extensions
         /// <summary>
         /// Always returns a new empty array; the source contents are never read.
         /// </summary>
-        public static T[] Clear<T>(T[] aSource)
+        public static T[] Clear<T>(this T[] aSource)
         {
             if (aSource == null)
             {
@@ -58,7 +58,7 @@ namespace FentaVo.Common.Extensions
         /// Insert then RemoveAt(index + 1) swaps one element: for [a,b,c], index 1, x gives
         /// [a,x,c]. An index equal to Length throws at the RemoveAt.
         /// </summary>
-        public static T[] Replace<T>(T[] aSource, int aIndex, T aReplacement)
+        public static T[] Replace<T>(this T[] aSource, int aIndex, T aReplacement)
         {
             if (aSource == null)
             {
@@ -81,7 +81,7 @@ namespace FentaVo.Common.Extensions
         /// Removes only the first equal element; the result is always a new array unless the item
         /// is null.
         /// </summary>
-        public static T[] Remove<T>(T[] aSource, T aItem)
+        public static T[] Remove<T>(this T[] aSource, T aItem)
         {
             if (aSource == null)
             {

@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Newtonsoft.Json;
-using FentaVo.eHealthBox.FentaVo.DTO.C_Sharp_COM_Interfaces;
 using FentaVo.eHealthBox.FentaVo.Enums;
-using FentaVo.eHealthBox.FentaVo.Extensions;
 using FentaVo.eHealthBox.FentaVo.Services.Helpers;
 
 namespace FentaVo.eHealthBox.FentaVo.DTO

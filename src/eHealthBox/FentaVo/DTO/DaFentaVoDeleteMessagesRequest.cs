@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Castle.Core;
 using FentaVo.Common.Logging;
 using FentaVo.Common.Logging.Models;
-using FentaVo.eHealthBox.FentaVo.DTO.C_Sharp_COM_Interfaces;
 
 namespace FentaVo.eHealthBox.FentaVo.DTO
 {

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using Newtonsoft.Json;
-using FentaVo.eHealthBox.FentaVo.DTO.C_Sharp_COM_Interfaces;
 
 namespace FentaVo.eHealthBox.FentaVo.DTO
 {

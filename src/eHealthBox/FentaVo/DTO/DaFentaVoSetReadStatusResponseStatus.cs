@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using FentaVo.eHealthBox.FentaVo.DTO.C_Sharp_COM_Interfaces;
 
 namespace FentaVo.eHealthBox.FentaVo.DTO
 {

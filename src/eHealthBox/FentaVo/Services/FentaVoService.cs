@@ -200,7 +200,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
                             // retries follow.
                             if (uniqueLoggingHashset.Add(invalidResponseException.Message))
                             {
-                                var logger = FentaVoIoc.WindsorContainer.Resolve<FentaVo.Common.Logging.FentaVoLogger>();
+                                var logger = FentaVoIoc.WindsorContainer.Resolve<global::FentaVo.Common.Logging.FentaVoLogger>();
                                 logger.Error(invalidResponseException.Message, invalidResponseException);
                             }
                         }

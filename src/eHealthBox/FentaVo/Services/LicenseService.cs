@@ -5,7 +5,6 @@ using FentaVo.Common.Extensions;
 using FentaVo.eHealthBox.FentaVo.DTO;
 using FentaVo.eHealthBox.FentaVo.Exceptions;
 using FentaVo.eHealthBox.FentaVo.Mappers;
-using FentaVo.eHealthBox.FentaVo.Models;
 using System.Reflection;
 using FentaVo.Common.Logging.Models;
 using FentaVo.eHealthBox.FentaVo.Enums;

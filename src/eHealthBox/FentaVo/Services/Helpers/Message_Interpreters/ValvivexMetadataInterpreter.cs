@@ -7,7 +7,6 @@ using FentaVo.Common.Logging;
 using FentaVo.Common.Logging.Models;
 using FentaVo.eHealthBox.FentaVo.DTO;
 using FentaVo.eHealthBox.FentaVo.Exceptions;
-using FentaVo.eHealthBox.FentaVo.Interfaces;
 using FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters.Setup;
 
 namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
