@@ -27,7 +27,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
             "ECPATIENTLASTNAME",
             "CGMPATIENTFIRSTNAME",
             "ECPATIENTFIRSTNAME",
-            "TIT-SendDateTime",
+            "TIT-SENDDATETIME",
         };
 
         public ValvivexMetadataInterpreter(FentaVoLogger aLogger)
@@ -360,7 +360,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
 
         private string GetMappedValue(string aCleanedKey, string aDirtyValue, LoggerInfo aLogInfoRequest, bool aNeedsDecrypt)
         {
-            if (!aCleanedKey.ToUpper().StartsWith("CGMPATIENT"))
+            if (!aCleanedKey.ToUpper().StartsWith("VALVIVEXPATIENT"))
             {
                 return aDirtyValue;           // Not a metadata -> return the original value
             }
@@ -371,7 +371,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
                 var lDecryptedValue = aDirtyValue;
                 if (aNeedsDecrypt)
                 {
-                    lDecryptedValue = StringCipher.Decrypt(aDirtyValue, "");
+                    lDecryptedValue = StringCipher.Decrypt(aDirtyValue, "__METADATA_CIPHER_PASSPHRASE__");
                 }
 
                 switch (aCleanedKey)
