@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
@@ -14,14 +15,14 @@ namespace FentaVo.eHealthBox.FentaVo.Utils
         private readonly string _webApiWebServiceEndpoint;
 
         /// <summary>
-        /// The flag picks between two sets of endpoints; all three endpoints always come from the
-        /// same set.
+        /// An endpoint set in the host's appSettings (FentaVoLoginEndPoint, FentaVoEHealthBoxEndPoint,
+        /// FentaVoWebApiEndPoint) wins; otherwise the flag picks between two sets of endpoints.
         /// </summary>
         public FentaVoWebClient(bool aIsTestOmgeving)
         {
-            _loginWebserviceEndPoint = aIsTestOmgeving ? "https://test.portal.example/loginws_v1" : "https://my.portal.example/loginws_v1";
-            _eHealthBoxWebserviceEndPoint = aIsTestOmgeving ? "https://ts.portal.example/19_6-ehealth" : "https://atx.portal.example/ehealth_v2";
-            _webApiWebServiceEndpoint = aIsTestOmgeving ? "https://test.portal.example/webapi-test" : "https://my.portal.example/v1-WebAPI";
+            _loginWebserviceEndPoint = ConfigurationManager.AppSettings["FentaVoLoginEndPoint"] ?? (aIsTestOmgeving ? "https://test.portal.example/loginws_v1" : "https://my.portal.example/loginws_v1");
+            _eHealthBoxWebserviceEndPoint = ConfigurationManager.AppSettings["FentaVoEHealthBoxEndPoint"] ?? (aIsTestOmgeving ? "https://ts.portal.example/19_6-ehealth" : "https://atx.portal.example/ehealth_v2");
+            _webApiWebServiceEndpoint = ConfigurationManager.AppSettings["FentaVoWebApiEndPoint"] ?? (aIsTestOmgeving ? "https://test.portal.example/webapi-test" : "https://my.portal.example/v1-WebAPI");
         }
 
         public virtual string GetNonce()
