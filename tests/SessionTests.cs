@@ -13,13 +13,13 @@ public class SessionTests
     private static DaFentaVoTokenLoginRequest LoginRequest() => new() { UserCRMLicenseNumber = "USR-77310", PracticeCRMLicenseNumber = "PRAK-20419" };
 
     [Fact]
-    public void CheckFentaVoDatabaseStatus_KeepsPollingWhileTheLicenceIsRefused_AndLogsTheRefusalOnce()
+    public async Task CheckFentaVoDatabaseStatus_KeepsPollingWhileTheLicenceIsRefused_AndLogsTheRefusalOnce()
     {
         var licence = "USR-" + Guid.NewGuid().ToString("N");
 
         var polling = Task.Run(() => new FentaVoService().CheckFentaVoDatabaseStatus(new DaCheckFentaVoDatabaseStatusRequest { UserCRMLicenseNumber = licence }));
 
-        Assert.False(polling.Wait(TimeSpan.FromSeconds(7)));
+        Assert.NotSame(polling, await Task.WhenAny(polling, Task.Delay(TimeSpan.FromSeconds(7))));
         Assert.Single(Regex.Matches(PlatformFixture.LogText(), $"ERROR FentaVoLogger .*{licence}"));
     }
 
