@@ -92,7 +92,8 @@ public class InterpreterTests
             new DaFentaVoSendMessageRequestAttachment { Filename = "", ContentBase64 = Base64("bijlage") }));
         var rep = Interpret(Outgoing(
             new DaFentaVoSendMessageRequestDocument { Filename = "labo.REP", ContentBase64 = Base64("resultaten") },
-            new DaFentaVoSendMessageRequestAttachment { Filename = "vorige.rep", ContentBase64 = Base64("resultaten") }));
+            new DaFentaVoSendMessageRequestAttachment { Filename = "vorige.rep", ContentBase64 = Base64("resultaten") },
+            new DaFentaVoSendMessageRequestAttachment { Filename = null, ContentBase64 = Base64("naamloos") }));
 
         Assert.Equal(new[] { "file.unknown", "file.unknown" }, new[] { blank.Document.Filename, blank.Attachments[0].Filename });
         Assert.Equal(new[] { "labo.rep.txt", "vorige.rep.txt" }, new[] { rep.Document.Filename, rep.Attachments[0].Filename });

@@ -40,4 +40,13 @@ public class LicenseServiceTests
         Assert.All(response.Licenses, aLicense => Assert.Equal(LicenseResponseCode.LICENSE_NOT_FOUND, aLicense.LicenseResponseCode));
         Assert.Contains("ResponseCode: LICENSE_NOT_FOUND", PlatformFixture.LogText());
     }
+
+    [Fact]
+    public void UpdatePractice_WithoutPracticeDetails_IsRefusedForTheMissingPractice()
+    {
+        var response = new LicenseService().UpdatePractice(new DaUpdatePracticeRequest { Practice = null });
+
+        Assert.Empty(response.Exceptions);
+        Assert.Equal(ResponseCode.PRACTICE_CRM_LICENSE_NUMBER_IS_EMPTY, response.ResponseCode);
+    }
 }

@@ -2,6 +2,7 @@ using System.Text;
 using FentaVo.eHealthBox.FentaVo.DTO;
 using FentaVo.eHealthBox.FentaVo.Services;
 using FentaVo.eHealthBox.FentaVo.Utils;
+using Newtonsoft.Json;
 
 namespace FentaVo.Tests;
 
@@ -74,6 +75,39 @@ public class MessageTests
         Assert.True(response.EhealthConnectorStatus.Success);
         Assert.Equal(new[] { "Eerste", "Tweede" }, response.Messages.Messages.Select(aMessage => aMessage.Subject));
         Assert.Equal(2, response.Messages.NbrMessages);
+    }
+
+    [Fact]
+    public void FentaVoGetMessagesByInternalId_KeepsAMessageWithoutStatusText()
+    {
+        var receiver = PlatformFixture.NewSession();
+        receiver.Send(Letter("Zonder status"), receiver);
+        var request = receiver.For(new DaFentaVoMessageByInternalId { InternalId = receiver.Inbox().MaxInternalId });
+
+        var service = new FentaVoService { FentaVoWebClient = new WebClientWithoutStatusText() };
+        var response = service.FentaVoGetMessagesByInternalId(new DaFentaVoGetMessagesByInternalIdRequest { MessageRequests = [request] });
+
+        Assert.Equal("Zonder status", Assert.Single(response.Messages.Messages).Subject);
+    }
+
+    [Fact]
+    public void FentaVoSendMessage_DerivesAnInstitutionsQualityFromItsNumber()
+    {
+        var sender = PlatformFixture.NewSession();
+        var message = Letter("Vervoer");
+        message.Sender = new DaFentaVoSendMessageRequestSender { Id = sender.Verstrekker.RizivNr, SenderType = "NIHII" };
+        message.Receivers = [new DaFentaVoSendMessageRequestReceiver { Id = "79600000001", ReceiverType = "NIHII" }];
+
+        var response = new FentaVoService().FentaVoSendMessage(sender.For(new DaFentaVoSendMessageRequest { Message = message }));
+
+        Assert.True(response.EhealthConnectorStatus.Success, response.EhealthConnectorStatus.Message);
+        Assert.Equal("AMBU_SERVICE", message.Receivers[0].Quality);
+    }
+
+    [Fact]
+    public void MessageDates_ReadIntoADateWithoutAnEarlierValue()
+    {
+        Assert.Equal(new DateTime(2026, 12, 13, 9, 0, 0), JsonConvert.DeserializeObject<DateTime?>("\"2026-12-13T09:00:00\""));
     }
 
     [Fact]
@@ -162,6 +196,22 @@ public class MessageTests
                 request.InternalId = "0";
             }
             base.FentaVoEhealthBoxFull(aGetFullMessageRequest, aFullMessage);
+        }
+    }
+
+    /// <summary>
+    /// Fetches each message as a server that gives no status text with a success.
+    /// </summary>
+    private class WebClientWithoutStatusText : FentaVoWebClient
+    {
+        public WebClientWithoutStatusText() : base(true)
+        {
+        }
+
+        public override void FentaVoEhealthBoxFull(object aGetFullMessageRequest, FentaVoHealthBoxFullMessageResponseMessage aFullMessage)
+        {
+            base.FentaVoEhealthBoxFull(aGetFullMessageRequest, aFullMessage);
+            aFullMessage.Status.Message = null;
         }
     }
 }

@@ -73,7 +73,12 @@ public sealed class PlatformFixture : IDisposable
 
     public static string LogText()
     {
-        using var reader = new StreamReader(new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "FentaVo.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete));
+        var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "FentaVo.log");
+        if (!File.Exists(path))
+        {
+            return "";
+        }
+        using var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete));
         return reader.ReadToEnd();
     }
 

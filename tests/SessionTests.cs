@@ -51,11 +51,13 @@ public class SessionTests
     {
         var webClient = new FentaVoWebClient(true);
         typeof(FentaVoWebClient).GetField("_loginWebserviceEndPoint", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(webClient, "http://127.0.0.1:1/loginws_v1");
+        var loggedBefore = Regex.Matches(PlatformFixture.LogText(), "System.Net.WebException: ").Count;
 
         var response = new FentaVoService { FentaVoWebClient = webClient }.FentaVoTokenLogin(LoginRequest());
 
         Assert.False(response.Status.Success);
         Assert.Single(response.Exceptions);
+        Assert.Equal(loggedBefore + 1, Regex.Matches(PlatformFixture.LogText(), "System.Net.WebException: ").Count);
     }
 
     [Fact]

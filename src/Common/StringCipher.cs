@@ -97,9 +97,14 @@ public static class StringCipher
                             // Padded ciphertext is never shorter than the plaintext, so this
                             // buffer is big enough.
                             var plainTextBytes = new byte[cipherTextBytes.Length];
-                            // A single Read call is relied on to return all the plaintext; the
-                            // returned count trims off the unused padding room.
-                            var decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                            // Read until the stream ends, as one Read may return only part of the
+                            // plaintext; the count trims off the unused padding room.
+                            var decryptedByteCount = 0;
+                            int readByteCount;
+                            while ((readByteCount = cryptoStream.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0)
+                            {
+                                decryptedByteCount += readByteCount;
+                            }
                             memoryStream.Close();
                             cryptoStream.Close();
                             return Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);

@@ -186,9 +186,9 @@ namespace FentaVo.Common.Logging
         {
             lock (_lock)
             {
-                // The exception goes to NLog as a format argument; the message text already
+                // The exception goes to NLog as the entry's exception; the message text already
                 // carries its Data entries.
-                _logger.Info<System.Exception>(BuildLogMessage(aMessage, aException?.Data), aException);
+                _logger.Info(aException, BuildLogMessage(aMessage, aException?.Data));
                 InitState();
             }
         }
@@ -206,7 +206,7 @@ namespace FentaVo.Common.Logging
         {
             lock (_lock)
             {
-                _logger.Debug<System.Exception>(BuildLogMessage(aMessage, aException?.Data), aException);
+                _logger.Debug(aException, BuildLogMessage(aMessage, aException?.Data));
                 InitState();
             }
         }
@@ -224,7 +224,7 @@ namespace FentaVo.Common.Logging
         {
             lock (_lock)
             {
-                _logger.Warn<System.Exception>(BuildLogMessage(aMessage, aException?.Data), aException);
+                _logger.Warn(aException, BuildLogMessage(aMessage, aException?.Data));
                 InitState();
             }
         }
@@ -242,7 +242,7 @@ namespace FentaVo.Common.Logging
         {
             lock (_lock)
             {
-                _logger.Error<System.Exception>(BuildLogMessage(aMessage, aException?.Data), aException);
+                _logger.Error(aException, BuildLogMessage(aMessage, aException?.Data));
                 InitState();
             }
         }
@@ -260,7 +260,7 @@ namespace FentaVo.Common.Logging
         {
             lock (_lock)
             {
-                _logger.Fatal<System.Exception>(BuildLogMessage(aMessage, aException?.Data), aException);
+                _logger.Fatal(aException, BuildLogMessage(aMessage, aException?.Data));
                 InitState();
             }
         }

@@ -4,14 +4,10 @@ using Newtonsoft.Json;
 namespace FentaVo.eHealthBox.FentaVo.DTO
 {
 
-    /// <summary>
-    /// Shares its ProgId with DaFentaVoDeleteMessageResponse, so a COM lookup by that name reaches
-    /// only one of the two classes.
-    /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("A15D5BBD-E2EF-466C-B688-6C301DA3F409")]
-    [ProgId("be.nortenix.eHealthBox.DaFentaVoDeleteMessageResponse")]
+    [ProgId("be.nortenix.eHealthBox.DaFentaVoDeleteMessagesResponse")]
     public class DaFentaVoDeleteMessagesResponse : IDaFentaVoDeleteMessagesResponse, IResponseWithExceptions
     {
         /// <summary>

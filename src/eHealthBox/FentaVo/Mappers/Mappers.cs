@@ -44,7 +44,7 @@ namespace FentaVo.eHealthBox.FentaVo.Mappers
             var result = new UpdatePracticeRequest
             {
                 CRMLicenseNumber = aRequest.Practice?.CrmLicenseNumber,
-                PracticeLanguageID = AtxLanguageMapper.Map((AtxLanguage) aRequest.Practice?.Language),
+                PracticeLanguageID = AtxLanguageMapper.Map((AtxLanguage) (aRequest.Practice?.Language ?? 0)),
                 PracticeName = aRequest.Practice?.PracticeName,
                 PracticeVersionNumber = aRequest.Practice?.DentAdminVersion,
                 Token = FentaVoTokenGeneration.GetToken(aRequest.Practice?.InstallationId.ToString()),

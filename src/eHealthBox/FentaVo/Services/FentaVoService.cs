@@ -432,7 +432,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
                         if (aRequest.HasMultipleQualities)
                         {
                             DaFentaVoSetSupplierResponse getSetSupplier = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
-                            aResponse.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
+                            getSetSupplier.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
                             aResponse.EhealthConnectorStatus = getSetSupplier.EhealthConnectorStatus.ToMessagesResponseStatus();
 
                             if (!getSetSupplier.EhealthConnectorStatus.Success)
@@ -540,10 +540,9 @@ namespace FentaVo.eHealthBox.FentaVo.Services
 
                         aResponse.IsOnline = true;
 
-                        // A message is added only when its status text is present and does not
-                        // start with the 806 error. That message can then be requested again
-                        // later.
-                        if (fullMessageResponse.Status.Message != null && !fullMessageResponse.Status.Message.StartsWith("Error while executing web service call: 806", StringComparison.CurrentCultureIgnoreCase))
+                        // A message is added unless its status text starts with the 806 error.
+                        // That message can then be requested again later.
+                        if (!(fullMessageResponse.Status.Message?.StartsWith("Error while executing web service call: 806", StringComparison.CurrentCultureIgnoreCase) ?? false))
                          response.Messages.Messages = response.Messages.Messages.Add(fullMessageResponse);
                     }
                     catch(Exception ex)

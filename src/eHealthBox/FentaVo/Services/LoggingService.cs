@@ -140,7 +140,12 @@ namespace FentaVo.eHealthBox.FentaVo.Services
 
             if (aWebResponseStream != null)
             {
-                var aResponseMessage = new StreamReader(aWebResponseStream).ReadToEnd();
+                string aResponseMessage;
+                using (aE.Response)
+                using (var aReader = new StreamReader(aWebResponseStream))
+                {
+                    aResponseMessage = aReader.ReadToEnd();
+                }
                 if (aLoggerInfo != null)
                 {
                     Logger.SetCallerMethod(aLoggerInfo.Callermethod);

@@ -15,9 +15,9 @@ namespace FentaVo.eHealthBox.FentaVo.Mappers.JsonConverter
         public override object ReadJson(JsonReader aReader, Type aObjectType, object aExistingValue,
             JsonSerializer aSerializer)
         {
-            // Casts aExistingValue to DateTime, so this converter assumes an existing value is
-            // present whenever the reader has one.
-            if (aReader.Value != null && (DateTime) aExistingValue > Constants.CppNullDateTime &&
+            // A missing existing value (a nullable date that is still null, or a top-level value)
+            // never counts as one that makes sense.
+            if (aReader.Value != null && (DateTime?) aExistingValue > Constants.CppNullDateTime &&
                 (DateTime) aReader.Value <= Constants.CppNullDateTime)
             {
                 // X: We have an existing value that makes sense, ignore the received data

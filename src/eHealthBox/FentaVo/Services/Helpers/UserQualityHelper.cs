@@ -27,7 +27,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers
                 lRizivArray = lRizivArray.Substring(1);
             }
 
-            var result = Regex.Match(lRizivArray, @"(\d{2})(\d{1})*(\d{3})*(\d{2})*(\d{3})*");
+            var result = Regex.Match(lRizivArray, @"(\d{2})(\d{1})?(\d{3})*(\d{2})*(\d{3})*");
             var lRizivData = result.Groups;
 
             if (int.TryParse(lRizivData[1].Value, out var lRizivQuality))

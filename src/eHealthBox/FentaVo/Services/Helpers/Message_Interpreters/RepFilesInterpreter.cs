@@ -11,8 +11,8 @@ public class RepFilesInterpreter : IEHealthMessageInterpreter<DaFentaVoSendMessa
 {
     public void Interpret(EHealthMessageInterpretContext<DaFentaVoSendMessageRequestMessage> aContext)
     {
-        if (System.IO.Path.GetExtension(aContext.Message.Document.Filename)
-            .Equals(".rep", StringComparison.CurrentCultureIgnoreCase))
+        if (string.Equals(System.IO.Path.GetExtension(aContext.Message.Document.Filename),
+            ".rep", StringComparison.CurrentCultureIgnoreCase))
         {
             var filenameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(aContext.Message.Document.Filename);
             aContext.Message.Document.Filename = filenameWithoutExtension + ".rep.txt";
@@ -20,7 +20,7 @@ public class RepFilesInterpreter : IEHealthMessageInterpreter<DaFentaVoSendMessa
 
         foreach (var attachment in aContext.Message.Attachments)
         {
-            if (System.IO.Path.GetExtension(attachment.Filename).Equals(".rep", StringComparison.CurrentCultureIgnoreCase))
+            if (string.Equals(System.IO.Path.GetExtension(attachment.Filename), ".rep", StringComparison.CurrentCultureIgnoreCase))
             {
                 var filenameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(attachment.Filename);
                 attachment.Filename = filenameWithoutExtension + ".rep.txt";
@@ -36,7 +36,7 @@ public class RepFilesInterpreter : IEHealthMessageInterpreter<DaFentaVoSendMessa
 
         foreach (var attachment in aContext.Message.Attachments)
         {
-            if (!System.IO.Path.GetExtension(attachment.Filename).Equals(".rep", StringComparison.CurrentCultureIgnoreCase)) continue;
+            if (!string.Equals(System.IO.Path.GetExtension(attachment.Filename), ".rep", StringComparison.CurrentCultureIgnoreCase)) continue;
             extension = System.IO.Path.GetExtension(attachment.Filename);
             if (extension != null) extensions.Add(extension);
         }
@@ -47,8 +47,8 @@ public class RepFilesInterpreter : IEHealthMessageInterpreter<DaFentaVoSendMessa
 
     public void Interpret(EHealthMessageInterpretContext<FentaVoHealthBoxFullMessageResponseMessage> aContext)
     {
-        if (System.IO.Path.GetExtension(aContext.Message.Document.Filename)
-            .Equals(".rep", StringComparison.CurrentCultureIgnoreCase))
+        if (string.Equals(System.IO.Path.GetExtension(aContext.Message.Document.Filename),
+            ".rep", StringComparison.CurrentCultureIgnoreCase))
         {
             var filenameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(aContext.Message.Document.Filename);
             aContext.Message.Document.Filename = filenameWithoutExtension + ".rep.txt";
@@ -56,7 +56,7 @@ public class RepFilesInterpreter : IEHealthMessageInterpreter<DaFentaVoSendMessa
 
         foreach (var attachment in aContext.Message.Attachments)
         {
-            if (System.IO.Path.GetExtension(attachment.Filename).Equals(".rep", StringComparison.CurrentCultureIgnoreCase))
+            if (string.Equals(System.IO.Path.GetExtension(attachment.Filename), ".rep", StringComparison.CurrentCultureIgnoreCase))
             {
                 var filenameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(attachment.Filename);
                 attachment.Filename = filenameWithoutExtension + ".rep.txt";

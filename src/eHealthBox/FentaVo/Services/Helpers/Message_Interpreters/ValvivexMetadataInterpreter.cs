@@ -239,7 +239,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
                     }
 
                     // Check if the key is already present in the list
-                    if (lKeysAndValues.ContainsKey(lCustomMeta.Key))                        // The key is already present
+                    if (lKeysAndValues.ContainsKey(lCleanedKey))                        // The key is already present
                     {
                         // This is a duplicate
                         aContext.Message.CustomMetas = aContext.Message.CustomMetas.Remove(lCustomMeta);
@@ -252,7 +252,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
                         });
                         continue;
                     }
-                    lKeysAndValues.Add(lCustomMeta.Key, lCustomMeta.Value);
+                    lKeysAndValues.Add(lCleanedKey, lCustomMeta.Value);
                 }
                 catch (Exception lEx)
                 {
