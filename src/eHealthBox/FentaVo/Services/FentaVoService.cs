@@ -91,7 +91,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
 
                 // Codes 1000 and 2006 both count as success. Any other code is added to the log
                 // info as an InvalidResponseException; nothing is thrown here.
-                if (aResponse.Code == 1000 || aResponse.Code == 2006)
+                if (aResponse.Code == Constants.FentaVoResponseCodes.SUCCESS || aResponse.Code == Constants.FentaVoResponseCodes.DATABASE_NOT_FOUND)
                 {
                     return;
                 }
@@ -126,7 +126,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
 
                 // The same rule as for clean-up applies: 1000 and 2006 count as success, and any
                 // other code is recorded as a status exception.
-                if (aResponse.Code == 1000 || aResponse.Code == 2006)
+                if (aResponse.Code == Constants.FentaVoResponseCodes.SUCCESS || aResponse.Code == Constants.FentaVoResponseCodes.DATABASE_NOT_FOUND)
                 {
                     return;
                 }

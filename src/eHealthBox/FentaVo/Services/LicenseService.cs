@@ -65,7 +65,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
             aLoggerInfo.PracticeInfo = new PracticeInfo { PracticeCode = aObResponse.PracticeCode, ResponseCode = (ResponseCode)aObResponse.ResponseCode };
             // A response code of 1 is treated as success; any other value queues an exception that
             // ExecuteAndLog logs after this action returns.
-            if (aObResponse.ResponseCode != 1)
+            if (aObResponse.ResponseCode != (int)ResponseCode.SUCCES)
             {
                 aLoggerInfo.StatusExceptions.Add(new InvalidResponseException((ResponseCode)aObResponse.ResponseCode) { Data = { { "FentaVoUserGUID", aObResponse.FentaVoUserGUID } } });
             }
@@ -77,7 +77,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
             // entries, come out in a stable order per provider.
             foreach (var aObResponseLicense in aObResponse.Licenses.OrderBy(aL => aL.INSZ))
             {
-                if (aObResponseLicense.LicenseResponseCode != 1)
+                if (aObResponseLicense.LicenseResponseCode != (int)LicenseResponseCode.SUCCES)
                 {
                     // Only the first provider whose Inss matches is updated; a failed license with
                     // no matching provider is still logged, just without provider details.
@@ -92,7 +92,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
             }
             // The practice-level code is checked after the licenses, so its exception is logged
             // last.
-            if (aObResponse.ResponseCode != 1)
+            if (aObResponse.ResponseCode != (int)ResponseCode.SUCCES)
             {
                 aLoggerInfo.StatusExceptions.Add(new InvalidResponseException((ResponseCode)aObResponse.ResponseCode));
             }
