@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Castle.Core;
+using FentaVo.Common;
 using FentaVo.Common.Logging;
 using FentaVo.Common.Logging.Models;
 
@@ -31,7 +32,7 @@ namespace FentaVo.eHealthBox.FentaVo.DTO
         /// </summary>
         public int MessageDeleteStrategy { get; set; } = 1;
 
-        public string Folder { get; set; } = "INBOX";
+        public string Folder { get; set; } = Constants.EHealthFolder.INBOX;
 
 
         public string ObToken { get; set; }

@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using FentaVo.Common;
 using FentaVo.Common.Logging.Models;
 using FentaVo.eHealthBox.FentaVo.Mappers;
 
@@ -20,7 +21,7 @@ namespace FentaVo.eHealthBox.FentaVo.DTO
         /// <summary>
         /// Defaults to "INBOX" unless the caller names another folder.
         /// </summary>
-        public string Folder { get; set; } = "INBOX";
+        public string Folder { get; set; } = Constants.EHealthFolder.INBOX;
 
         public int MessageDeleteStrategy { get; set; } = 1;
         public string AssertionID { get; set; }

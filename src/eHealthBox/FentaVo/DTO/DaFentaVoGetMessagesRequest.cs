@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using FentaVo.Common;
 using FentaVo.Common.Logging.Models;
 
 namespace FentaVo.eHealthBox.FentaVo.DTO
@@ -16,7 +17,7 @@ namespace FentaVo.eHealthBox.FentaVo.DTO
         /// Starts at 1 rather than 0; callers that want another starting id must set it.
         /// </summary>
         public int LatestInternalId { get; set; } = 1;
-        public string Folder { get; set; } = "INBOX";
+        public string Folder { get; set; } = Constants.EHealthFolder.INBOX;
         public bool HasMultipleQualities { get; set; }
         /// <summary>
         /// Left at 0 unless set; how 0 is read depends on the code that consumes it.

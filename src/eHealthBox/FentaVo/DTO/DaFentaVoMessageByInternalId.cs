@@ -1,6 +1,7 @@
 using System.Net.Mail;
 using System.Runtime.InteropServices;
 using Castle.Core;
+using FentaVo.Common;
 using FentaVo.Common.Logging;
 using FentaVo.Common.Logging.Models;
 
@@ -21,7 +22,7 @@ namespace FentaVo.eHealthBox.FentaVo.DTO
         /// <summary>
         /// Defaults to the inbox when the caller gives no folder.
         /// </summary>
-        public string Folder { get; set; } = "INBOX";
+        public string Folder { get; set; } = Constants.EHealthFolder.INBOX;
         public string EHealthEnvironment { get; set; }
         /// <summary>
         /// Defaults to 0 here, unlike the delete request, which defaults to 1.

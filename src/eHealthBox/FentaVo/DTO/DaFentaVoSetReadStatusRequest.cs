@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using FentaVo.Common;
 using FentaVo.Common.Logging.Models;
 using FentaVo.eHealthBox.FentaVo.Mappers;
 
@@ -23,9 +24,9 @@ namespace FentaVo.eHealthBox.FentaVo.DTO
         /// <summary>
         /// Defaults to "acc" unless the caller sets another environment.
         /// </summary>
-        public string EHealthEnvironment { get; set; } = "acc";
+        public string EHealthEnvironment { get; set; } = Constants.EHealthEnvironment.ACCEPTANCE;
 
-        public string Folder { get; set; } = "INBOX";
+        public string Folder { get; set; } = Constants.EHealthFolder.INBOX;
 
         /// <summary>
         /// Defaults to 1, unlike the messages request, whose default is 0.

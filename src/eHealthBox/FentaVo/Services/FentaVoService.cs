@@ -802,7 +802,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
                     // A missing quality is derived from the receiver id, but only for NIHII
                     // receivers and only when the quality is blank. A quality already given is
                     // kept.
-                    if (receiver.ReceiverType == "NIHII" && string.IsNullOrWhiteSpace(receiver.Quality))
+                    if (receiver.ReceiverType == Constants.ReceiverTypes.NIHII && string.IsNullOrWhiteSpace(receiver.Quality))
                     {
                         receiver.Quality = UserQualityHelper.GetQuality(receiver.Id);
                     }
@@ -810,7 +810,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
 
                 // The sender's quality follows the same rule and uses the digit-only id set at the
                 // start of the method.
-                if (aRequest.Message.Sender.SenderType == "NIHII" && string.IsNullOrWhiteSpace(aRequest.Message.Sender.Quality))
+                if (aRequest.Message.Sender.SenderType == Constants.ReceiverTypes.NIHII && string.IsNullOrWhiteSpace(aRequest.Message.Sender.Quality))
                 {
                     aRequest.Message.Sender.Quality = UserQualityHelper.GetQuality(aRequest.Message.Sender.Id);
                 }

@@ -120,7 +120,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers
 
                         if (lInstelingVolledig >= 710 && lInstelingVolledig <= 726)
                         {
-                            return "HOSPITAL";
+                            return Hospital;
                         }
                         if (lInstelingVolledig == 796)
                         {

@@ -48,14 +48,14 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
             if (aContext.Message?.CustomMetas?.Any(aX => _knownMetaDataKeys?.Contains(aX.Key?.Trim().ToUpper()) ?? false) ?? false)
             {
                 // Exists ?
-                var lCustomMeta = aContext.Message?.CustomMetas?.FirstOrDefault(aX => aX.Key == "TIT-SendDateTime");
+                var lCustomMeta = aContext.Message?.CustomMetas?.FirstOrDefault(aX => aX.Key == Constants.MetaDataKeys.TIT_SENDDATETIME);
                 if (lCustomMeta == null)
                 {
                     if (aContext.Message != null)
                     {
                         aContext.Message.CustomMetas = aContext.Message.CustomMetas.Add(new DaFentaVoSendMessageRequestCustomMeta()
                         {
-                            Key = "TIT-SendDateTime",
+                            Key = Constants.MetaDataKeys.TIT_SENDDATETIME,
                             Value = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
                         });
                     }
@@ -78,7 +78,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
 
         private void SetDateTime(EHealthMessageInterpretContext<FentaVoHealthBoxFullMessageResponseMessage> aContext)
         {
-            var lCustomMeta_SendDateTime = aContext.Message.CustomMetas.FirstOrDefault(aX => aX.Key == "TIT-SendDateTime");
+            var lCustomMeta_SendDateTime = aContext.Message.CustomMetas.FirstOrDefault(aX => aX.Key == Constants.MetaDataKeys.TIT_SENDDATETIME);
             if (lCustomMeta_SendDateTime != null)
             {
                 aContext.Message.PublicationDateTime = DateTime.Parse(lCustomMeta_SendDateTime.Value);
@@ -168,24 +168,24 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
 
                     switch (lCleanedKey)
                     {
-                        case "VALVIVEXPatientBirth":
-                            lCustomMeta.Key = "VALVIVEXPatientBirth";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_BIRTH:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_BIRTH;
                             lCustomMeta.Value = StringCipher.Encrypt(lMappedValue, "__METADATA_CIPHER_PASSPHRASE__");
                             break;
-                        case "VALVIVEXPatientLastname":
-                            lCustomMeta.Key = "VALVIVEXPatientLastname";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_LASTNAME:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_LASTNAME;
                             lCustomMeta.Value = StringCipher.Encrypt(lMappedValue, "__METADATA_CIPHER_PASSPHRASE__");
                             break;
-                        case "VALVIVEXPatientFirstname":
-                            lCustomMeta.Key = "VALVIVEXPatientFirstname";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_FIRSTNAME:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_FIRSTNAME;
                             lCustomMeta.Value = StringCipher.Encrypt(lMappedValue, "__METADATA_CIPHER_PASSPHRASE__");
                             break;
-                        case "VALVIVEXPatientLanguage":
-                            lCustomMeta.Key = "VALVIVEXPatientLanguage";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_LANGUAGE:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_LANGUAGE;
                             lCustomMeta.Value = StringCipher.Encrypt(lMappedValue, "__METADATA_CIPHER_PASSPHRASE__");
                             break;
-                        case "VALVIVEXPatientSexe":
-                            lCustomMeta.Key = "VALVIVEXPatientSexe";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE;
                             lCustomMeta.Value = StringCipher.Encrypt(lMappedValue, "__METADATA_CIPHER_PASSPHRASE__");
                             break;
                     }
@@ -296,24 +296,24 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
 
                     switch (lCleanedKey)
                     {
-                        case "VALVIVEXPatientBirth":
-                            lCustomMeta.Key = "VALVIVEXPatientBirth";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_BIRTH:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_BIRTH;
                             lCustomMeta.Value = lMappedValue;
                             break;
-                        case "VALVIVEXPatientLastname":
-                            lCustomMeta.Key = "VALVIVEXPatientLastname";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_LASTNAME:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_LASTNAME;
                             lCustomMeta.Value = lMappedValue;
                             break;
-                        case "VALVIVEXPatientFirstname":
-                            lCustomMeta.Key = "VALVIVEXPatientFirstname";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_FIRSTNAME:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_FIRSTNAME;
                             lCustomMeta.Value = lMappedValue;
                             break;
-                        case "VALVIVEXPatientLanguage":
-                            lCustomMeta.Key = "VALVIVEXPatientLanguage";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_LANGUAGE:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_LANGUAGE;
                             lCustomMeta.Value = lMappedValue;
                             break;
-                        case "VALVIVEXPatientSexe":
-                            lCustomMeta.Key = "VALVIVEXPatientSexe";
+                        case Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE:
+                            lCustomMeta.Key = Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE;
                             lCustomMeta.Value = lMappedValue;
                             break;
                     }
@@ -376,13 +376,13 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
 
                 switch (aCleanedKey)
                 {
-                    case "VALVIVEXPatientSexe":
+                    case Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE:
                         return MapSexeValue(lDecryptedValue);
 
-                    case "VALVIVEXPatientLanguage":
+                    case Constants.MetaDataKeys.VALVIVEX_PATIENT_LANGUAGE:
                         return MapLanguageValue(lDecryptedValue);
 
-                    case "VALVIVEXPatientBirth":
+                    case Constants.MetaDataKeys.VALVIVEX_PATIENT_BIRTH:
                         return MapBirthValue(lDecryptedValue);
 
                     default:
@@ -398,13 +398,13 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
 
                 switch (aCleanedKey)
                 {
-                    case "VALVIVEXPatientSexe":
+                    case Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE:
                         return MapSexeValue(aDirtyValue);
 
-                    case "VALVIVEXPatientLanguage":
+                    case Constants.MetaDataKeys.VALVIVEX_PATIENT_LANGUAGE:
                         return MapLanguageValue(aDirtyValue);
 
-                    case "VALVIVEXPatientBirth":
+                    case Constants.MetaDataKeys.VALVIVEX_PATIENT_BIRTH:
                         return MapBirthValue(aDirtyValue);
 
                     default:
@@ -438,12 +438,12 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
             switch (aDecryptedValue.Trim().ToUpper().Substring(0, 1))
             {
                 case "M":
-                    return "M";
+                    return Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE_MALE;
                 case "V":
                 case "F":
-                    return "F";
+                    return Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE_FEMALE;
                 case "X":
-                    return "X";
+                    return Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE_TRANSGENDER;
                 default:
                     return string.Empty;
             }
@@ -460,19 +460,19 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
             {
                 case "CGMPATIENTSEXE":
                 case "ECPATIENTSEXE":
-                    return "VALVIVEXPatientSexe";
+                    return Constants.MetaDataKeys.VALVIVEX_PATIENT_SEXE;
                 case "CGMPATIENTLANGUAGE":
                 case "ECPATIENTLANGUAGE":
-                    return "VALVIVEXPatientLanguage";
+                    return Constants.MetaDataKeys.VALVIVEX_PATIENT_LANGUAGE;
                 case "CGMPATIENTBIRTH":
                 case "ECPATIENTBIRTH":
-                    return "VALVIVEXPatientBirth";
+                    return Constants.MetaDataKeys.VALVIVEX_PATIENT_BIRTH;
                 case "CGMPATIENTLASTNAME":
                 case "ECPATIENTLASTNAME":
-                    return "VALVIVEXPatientLastname";
+                    return Constants.MetaDataKeys.VALVIVEX_PATIENT_LASTNAME;
                 case "CGMPATIENTFIRSTNAME":
                 case "ECPATIENTFIRSTNAME":
-                    return "VALVIVEXPatientFirstname";
+                    return Constants.MetaDataKeys.VALVIVEX_PATIENT_FIRSTNAME;
                 default:
                     return null;
             }
