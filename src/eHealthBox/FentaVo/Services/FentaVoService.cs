@@ -378,14 +378,14 @@ namespace FentaVo.eHealthBox.FentaVo.Services
                     {
                         // This calls the public FentaVoSetSupplier, so the selection goes through
                         // its own ExecuteAndLog with separate log info.
-                        DaFentaVoSetSupplierResponse getSetSupplier = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
-                        getSetSupplier.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
-                        aResponse.EhealthConnectorStatus = getSetSupplier.EhealthConnectorStatus.ToMessagesResponseStatus();
+                        DaFentaVoSetSupplierResponse setSupplierResponse = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
+                        setSupplierResponse.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
+                        aResponse.EhealthConnectorStatus = setSupplierResponse.EhealthConnectorStatus.ToMessagesResponseStatus();
 
-                        if (!getSetSupplier.EhealthConnectorStatus.Success)
+                        if (!setSupplierResponse.EhealthConnectorStatus.Success)
                         {
-                            InvalidResponseException invalidResponseException = new InvalidResponseException(getSetSupplier.EhealthConnectorStatus);
-                            aResponse.Exceptions = aResponse.Exceptions.AddRange(getSetSupplier.Exceptions);
+                            InvalidResponseException invalidResponseException = new InvalidResponseException(setSupplierResponse.EhealthConnectorStatus);
+                            aResponse.Exceptions = aResponse.Exceptions.AddRange(setSupplierResponse.Exceptions);
                             aLogInfoRequest.StatusExceptions.Add(invalidResponseException);
                         }
 
@@ -431,13 +431,13 @@ namespace FentaVo.eHealthBox.FentaVo.Services
                         // returned.
                         if (aRequest.HasMultipleQualities)
                         {
-                            DaFentaVoSetSupplierResponse getSetSupplier = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
-                            getSetSupplier.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
-                            aResponse.EhealthConnectorStatus = getSetSupplier.EhealthConnectorStatus.ToMessagesResponseStatus();
+                            DaFentaVoSetSupplierResponse setSupplierResponse = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
+                            setSupplierResponse.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
+                            aResponse.EhealthConnectorStatus = setSupplierResponse.EhealthConnectorStatus.ToMessagesResponseStatus();
 
-                            if (!getSetSupplier.EhealthConnectorStatus.Success)
+                            if (!setSupplierResponse.EhealthConnectorStatus.Success)
                             {
-                                InvalidResponseException invalidResponseException = new InvalidResponseException(getSetSupplier.EhealthConnectorStatus);
+                                InvalidResponseException invalidResponseException = new InvalidResponseException(setSupplierResponse.EhealthConnectorStatus);
                                 aLogInfoRequest.StatusExceptions.Add(invalidResponseException);
                             }
 
@@ -602,16 +602,16 @@ namespace FentaVo.eHealthBox.FentaVo.Services
                     {
                         if (aRequest.HasMultipleQualities)
                         {
-                            var getSetSupplier = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
-                            getSetSupplier.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
+                            var setSupplierResponse = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
+                            setSupplierResponse.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
 
-                            if (!getSetSupplier.EhealthConnectorStatus.Success)
+                            if (!setSupplierResponse.EhealthConnectorStatus.Success)
                             {
                                 // A failed supplier selection still adds a read-state entry for
                                 // the id, so the caller gets an entry for each id whose selection
                                 // failed.
-                                aResponse.ReadStates = aResponse.ReadStates.Add(getSetSupplier.EhealthConnectorStatus.ToGetMessagesReadStatus(internalId));
-                                aResponse.Exceptions = aResponse.Exceptions.AddRange(getSetSupplier.Exceptions);
+                                aResponse.ReadStates = aResponse.ReadStates.Add(setSupplierResponse.EhealthConnectorStatus.ToGetMessagesReadStatus(internalId));
+                                aResponse.Exceptions = aResponse.Exceptions.AddRange(setSupplierResponse.Exceptions);
                                 continue;
                             }
                         }
@@ -663,13 +663,13 @@ namespace FentaVo.eHealthBox.FentaVo.Services
             {
                 if (aRequest.HasMultipleQualities)
                 {
-                    var getSetSupplier = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
-                    getSetSupplier.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
+                    var setSupplierResponse = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
+                    setSupplierResponse.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
 
-                    if (!getSetSupplier.EhealthConnectorStatus.Success)
+                    if (!setSupplierResponse.EhealthConnectorStatus.Success)
                     {
-                        aResponse.MessageResponses = aResponse.MessageResponses.Add(getSetSupplier.EhealthConnectorStatus.ToSetReadStatusResponse());
-                        aResponse.Exceptions = aResponse.Exceptions.AddRange(getSetSupplier.Exceptions);
+                        aResponse.MessageResponses = aResponse.MessageResponses.Add(setSupplierResponse.EhealthConnectorStatus.ToSetReadStatusResponse());
+                        aResponse.Exceptions = aResponse.Exceptions.AddRange(setSupplierResponse.Exceptions);
                         return;
                     }
                 }
@@ -711,15 +711,15 @@ namespace FentaVo.eHealthBox.FentaVo.Services
                 // carries the selection's status.
                 if (aRequest.HasMultipleQualities)
                 {
-                    var getSetSupplier = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
-                    getSetSupplier.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
+                    var setSupplierResponse = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
+                    setSupplierResponse.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
 
-                    if (!getSetSupplier.EhealthConnectorStatus.Success)
+                    if (!setSupplierResponse.EhealthConnectorStatus.Success)
                     {
-                        var invalidResponseException = new InvalidResponseException(getSetSupplier.EhealthConnectorStatus);
-                        response.Exceptions = response.Exceptions.AddRange(getSetSupplier.Exceptions);
+                        var invalidResponseException = new InvalidResponseException(setSupplierResponse.EhealthConnectorStatus);
+                        response.Exceptions = response.Exceptions.AddRange(setSupplierResponse.Exceptions);
                         aLogInfoRequest.StatusExceptions.Add(invalidResponseException);
-                        response.EhealthConnectorStatus = getSetSupplier.EhealthConnectorStatus.ToDaFentaVoDeleteMessageResponseEhealthConnectorStatus();
+                        response.EhealthConnectorStatus = setSupplierResponse.EhealthConnectorStatus.ToDaFentaVoDeleteMessageResponseEhealthConnectorStatus();
                         return;
                     }
                 }
@@ -772,14 +772,14 @@ namespace FentaVo.eHealthBox.FentaVo.Services
 
                 // The supplier is always selected before sending, whatever the provider's
                 // qualities. A failed selection means nothing is sent.
-                var getSetSupplier = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
-                getSetSupplier.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
+                var setSupplierResponse = FentaVoSetSupplier(ConvertToSetSupplierRequest(aRequest));
+                setSupplierResponse.EhealthConnectorStatus.ExitMethod = "FentaVoWebClient.SetSupplier";
 
-                if (!getSetSupplier.EhealthConnectorStatus.Success)
+                if (!setSupplierResponse.EhealthConnectorStatus.Success)
                 {
-                    InvalidResponseException invalidResponseException = new InvalidResponseException(getSetSupplier.EhealthConnectorStatus);
-                    response.Exceptions = response.Exceptions.AddRange(getSetSupplier.Exceptions);
-                    response.EhealthConnectorStatus = getSetSupplier.EhealthConnectorStatus.ToDaFentaVoSendMessageResponseEhealthConnectorStatus();
+                    InvalidResponseException invalidResponseException = new InvalidResponseException(setSupplierResponse.EhealthConnectorStatus);
+                    response.Exceptions = response.Exceptions.AddRange(setSupplierResponse.Exceptions);
+                    response.EhealthConnectorStatus = setSupplierResponse.EhealthConnectorStatus.ToDaFentaVoSendMessageResponseEhealthConnectorStatus();
                     aLogInfoRequest.StatusExceptions.Add(invalidResponseException);
                     return;
                 }
