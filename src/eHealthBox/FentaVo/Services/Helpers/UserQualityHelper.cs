@@ -20,14 +20,14 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers
                 return null;
             }
             
-            var lRizivArray = Regex.Replace(aRiziv, @"[^\d]", "");
+            var lRizivDigits = Regex.Replace(aRiziv, @"[^\d]", "");
 
-            if (lRizivArray.Length == 10 && lRizivArray.StartsWith("0"))
+            if (lRizivDigits.Length == 10 && lRizivDigits.StartsWith("0"))
             {
-                lRizivArray = lRizivArray.Substring(1);
+                lRizivDigits = lRizivDigits.Substring(1);
             }
 
-            var result = Regex.Match(lRizivArray, @"(\d{2})(\d{1})?(\d{3})*(\d{2})*(\d{3})*");
+            var result = Regex.Match(lRizivDigits, @"(\d{2})(\d{1})?(\d{3})*(\d{2})*(\d{3})*");
             var lRizivData = result.Groups;
 
             if (int.TryParse(lRizivData[1].Value, out var lRizivQuality))
