@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace FentaVo.Common.Extensions
 {
-    public static class Array
+    public static class ArrayExtensions
     {
         /// <summary>
         /// A null source yields an empty array and drops the new item; a null item returns the
