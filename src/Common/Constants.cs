@@ -94,7 +94,7 @@ public class Constants
             public const int DUPLICATE_INSZ = 2000;
             public const int INVALID_INSZ = 2001;
             public const int INVALID_EMAIL = 2002;
-            public const int IN_VALID_TOKEN = 2003;
+            public const int INVALID_TOKEN = 2003;
             public const int COMMON_ERROR = 2004;
             public const int INVALID_TOP = 2005;
             public const int DATABASE_NOT_FOUND = 2006;
