@@ -171,7 +171,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services
                             aLicenseNumber: aRequest.UserCRMLicenseNumber,
                             aNonce: nonce,
                             aSignature: signature
-                        ); ;
+                        );
                         
                         FentaVoWebClient.GetStatus(request, aResponse);
                         // Convert.ToBoolean returns false for a missing (null) setting, so without

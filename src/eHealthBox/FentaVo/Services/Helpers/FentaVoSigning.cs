@@ -17,18 +17,14 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers
 
         public string GetSignature(string aApplicationNumber, string aLicNumber, string aNonce)
         {
-            var sign = ASymEncryptorFactory.Create(default(EASymEncryptionAlgorithm)).Sign(aApplicationNumber + aLicNumber + aNonce, _fentaVoPrivateKey);
-
-            return sign;
+            return ASymEncryptorFactory.Create(default(EASymEncryptionAlgorithm)).Sign(aApplicationNumber + aLicNumber + aNonce, _fentaVoPrivateKey);
         }
 
         public string GetSignature(string aApplicationNumber, FentaVoLicenseType aLicType, string aLicNumber,
             string aNonce)
         {
-            var sign = ASymEncryptorFactory.Create(default(EASymEncryptionAlgorithm)).Sign(
+            return ASymEncryptorFactory.Create(default(EASymEncryptionAlgorithm)).Sign(
                 aApplicationNumber + (int) aLicType + aLicNumber + aNonce, _fentaVoPrivateKey);
-
-            return sign;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace FentaVo.eHealthBox.FentaVo.Services.Helpers.Message_Interpreters
                         var lBytes = Convert.FromBase64String(aContext.Message.Document.ContentBase64);
                         if (_fileFormatInspector.DetermineFileFormat(new MemoryStream(lBytes), "file.unknown") is Html)
                         {
-                            aContext.Message.Document.ContentPlainTextBase64 = new HtmlTextExtractor(_fileFormatInspector).Extract(aContext.Message.Document.ContentBase64);
+                            aContext.Message.Document.ContentPlainTextBase64 = _htmlTextExtractor.Extract(aContext.Message.Document.ContentBase64);
                         }
                     }
                 }
